@@ -111,7 +111,10 @@ public static class Program
 		{
 			foreach(char key in held.ToUpperInvariant())
 			{
-				Input.keys.Add(key == 'S' ? KeyCode.S : KeyCode.W);
+				if(key == 'S' || key == 'W')
+				{
+					Input.keys.Add(key == 'S' ? KeyCode.S : KeyCode.W);
+				}
 			}
 		}
 		for(int i = 0; i < frames; i++)
