@@ -8,11 +8,11 @@ public class btnScript : MonoBehaviour
 	void Start () 
 	{
 		b = GetComponent<Button>();
+		b.onClick.AddListener(() => {strtAgain();});
 	}
 
 	void Update () 
 	{
-		b.onClick.AddListener(() => {strtAgain();});
 		if(Application.platform == RuntimePlatform.Android && Input.touchCount > 0)
 		{
 			// A touch in the right third and bottom third reloads scene 0. Screen y counts from
