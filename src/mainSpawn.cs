@@ -6,8 +6,8 @@ public class mainSpawn : MonoBehaviour
 	public GameObject actor;
 	public GameObject background;
 	public GameObject wall;
-	private int count = 0; //wall spawn counter
-	private int count1 =0 ; // scenery spawn counter
+	private int wallCount = 0; //wall spawn counter
+	private int sceneryCount =0 ; // scenery spawn counter
 	private float thing; // got to count the way up to 10
 	private float anotherThing; //shortens the gap between walls as more walls spawn, capped at 7.5
 	private float start = 15; //position of walls
@@ -40,8 +40,8 @@ public class mainSpawn : MonoBehaviour
 	{
 		// Both values grow by 0.1 per wall spawned: after 30 walls they are 3, and the spacing 15
 		// - anotherThing is 12.
-		thing = count / 10f;
-		anotherThing = count / 10f;
+		thing = wallCount / 10f;
+		anotherThing = wallCount / 10f;
 
 		// The cap keeps the spacing at least 7.5 units, so walls never overlap or reverse.
 		if (anotherThing >= 7.5f) 
@@ -61,15 +61,15 @@ public class mainSpawn : MonoBehaviour
 	{
 		// Scenery tiles are 49 wide; a new tile is laid once the actor passes the start of the
 		// last one, e.g. tile 2 at x 98 when x exceeds 49.
-		if (actorPosition.x > count1 * 49 - 49) //spawn scenery
+		if (actorPosition.x > sceneryCount * 49 - 49) //spawn scenery
         {
-			Instantiate (background, new Vector3 (count1 * 49, 0, 0), new Quaternion(0,0,0,0)); //49 is the width of the background
-			count1 = count1 + 1;
+			Instantiate (background, new Vector3 (sceneryCount * 49, 0, 0), new Quaternion(0,0,0,0)); //49 is the width of the background
+			sceneryCount = sceneryCount + 1;
 		}
 
 		// The threshold uses the current spacing, so it shrinks with count and walls arrive
 		// faster.
-		if (actorPosition.x > count * (15 - anotherThing)) //spawn walls
+		if (actorPosition.x > wallCount * (15 - anotherThing)) //spawn walls
 		{
 			int a = Random.Range (0, 5); 
 			if (a == 0) {
@@ -89,7 +89,7 @@ public class mainSpawn : MonoBehaviour
 			{
 				spawnWallBot (4, 10);
 			}
-			count = count + 1;
+			wallCount = wallCount + 1;
 		}
 	}
 
