@@ -8,8 +8,8 @@ public class mainSpawn : MonoBehaviour
 	public GameObject wall;
 	private int wallCount = 0; //wall spawn counter
 	private int sceneryCount =0 ; // scenery spawn counter
-	private float thing; // got to count the way up to 10
-	private float anotherThing; //shortens the gap between walls as more walls spawn, capped at 7.5
+	private float plusSpeed; // got to count the way up to 10
+	private float spacingCut; //shortens the gap between walls as more walls spawn, capped at 7.5
 	private float start = 15; //position of walls
 	void Start () 
 	{
@@ -39,22 +39,22 @@ public class mainSpawn : MonoBehaviour
 	void Update ()
 	{
 		// Both values grow by 0.1 per wall spawned: after 30 walls they are 3, and the spacing 15
-		// - anotherThing is 12.
-		thing = wallCount / 10f;
-		anotherThing = wallCount / 10f;
+		// - spacingCut is 12.
+		plusSpeed = wallCount / 10f;
+		spacingCut = wallCount / 10f;
 
 		// The cap keeps the spacing at least 7.5 units, so walls never overlap or reverse.
-		if (anotherThing >= 7.5f) 
+		if (spacingCut >= 7.5f) 
 		{
-			anotherThing = 7.5f;
+			spacingCut = 7.5f;
 		}
 
-		if(thing >= 10)
+		if(plusSpeed >= 10)
 		{
-			thing = 10;
+			plusSpeed = 10;
 		}
 
-		actor.SendMessage ("thing", thing); //send message to the actor to get the balloon speed
+		actor.SendMessage ("thing", plusSpeed); //send message to the actor to get the balloon speed
 	}
 
 	void getPosition(Vector2 actorPosition) //receives the actor's position and spawns walls and scenery ahead of it
@@ -69,7 +69,7 @@ public class mainSpawn : MonoBehaviour
 
 		// The threshold uses the current spacing, so it shrinks with count and walls arrive
 		// faster.
-		if (actorPosition.x > wallCount * (15 - anotherThing)) //spawn walls
+		if (actorPosition.x > wallCount * (15 - spacingCut)) //spawn walls
 		{
 			int a = Random.Range (0, 5); 
 			if (a == 0) {
@@ -105,7 +105,7 @@ public class mainSpawn : MonoBehaviour
 		}
 		// start advances after every wall, so the spacing used is the one in force when the wall
 		// was built.
-		start = start + (15f - anotherThing); //place the next wall after a little gap        
+		start = start + (15f - spacingCut); //place the next wall after a little gap        
 		
 	}
 
@@ -117,7 +117,7 @@ public class mainSpawn : MonoBehaviour
 			}
 
 		}
-		start = start + (15f - anotherThing); //place the next wall after a little gap        
+		start = start + (15f - spacingCut); //place the next wall after a little gap        
 		
 	}
 
@@ -129,7 +129,7 @@ public class mainSpawn : MonoBehaviour
 			}
 
 		}       
-		start = start + (15f - anotherThing); //place the next wall after a little gap        
+		start = start + (15f - spacingCut); //place the next wall after a little gap        
 		
 	}
 }
