@@ -10,7 +10,7 @@ public class mainSpawn : MonoBehaviour
 	private int sceneryCount =0 ; // scenery spawn counter
 	private float plusSpeed; // got to count the way up to 10
 	private float spacingCut; //shortens the gap between walls as more walls spawn, capped at 7.5
-	private float start = 15; //position of walls
+	private float nextWallX = 15; //position of walls
 	void Start () 
 	{
 		// Start places two walls before any getPosition message, so the first wall always has its
@@ -99,13 +99,13 @@ public class mainSpawn : MonoBehaviour
 			// With h = 10, k * h / 10 is k, so slot k (0 to 9) is left open; slots run from y 20
 			// down to y -16 in steps of 4.
 			if (a != k * h / 10) { //basically block a hole a place
-				Instantiate (wall, new Vector3 (start, 20 -( (4) * a), 0), new Quaternion (0, 0, 0, 0));
+				Instantiate (wall, new Vector3 (nextWallX, 20 -( (4) * a), 0), new Quaternion (0, 0, 0, 0));
 			}
 	
 		}
-		// start advances after every wall, so the spacing used is the one in force when the wall
+		// nextWallX advances after every wall, so the spacing used is the one in force when the wall
 		// was built.
-		start = start + (15f - spacingCut); //place the next wall after a little gap        
+		nextWallX = nextWallX + (15f - spacingCut); //place the next wall after a little gap        
 		
 	}
 
@@ -113,11 +113,11 @@ public class mainSpawn : MonoBehaviour
 	{
 		for (int a = 0; a < 10; a++) { //one block for each of the 10 positions
 			if (a != k && a != k1) {//basically block 2 holes a place
-				Instantiate (wall, new Vector3 (start, 20 - ((4) * a), 0), new Quaternion (0, 0, 0, 0));
+				Instantiate (wall, new Vector3 (nextWallX, 20 - ((4) * a), 0), new Quaternion (0, 0, 0, 0));
 			}
 
 		}
-		start = start + (15f - spacingCut); //place the next wall after a little gap        
+		nextWallX = nextWallX + (15f - spacingCut); //place the next wall after a little gap        
 		
 	}
 
@@ -125,11 +125,11 @@ public class mainSpawn : MonoBehaviour
 	{
 		for (int a = 0; a < 10; a++) { //one block for each of the 10 positions
 			if (a != k && a != k1 && a!= k2) {//basically block 3 holes a place
-				Instantiate (wall, new Vector3 (start, 20 - ((4) * a), 0), new Quaternion (0, 0, 0, 0));
+				Instantiate (wall, new Vector3 (nextWallX, 20 - ((4) * a), 0), new Quaternion (0, 0, 0, 0));
 			}
 
 		}       
-		start = start + (15f - spacingCut); //place the next wall after a little gap        
+		nextWallX = nextWallX + (15f - spacingCut); //place the next wall after a little gap        
 		
 	}
 }
