@@ -99,7 +99,7 @@ public class mainSpawn : MonoBehaviour
 			// With h = 10, k * h / 10 is k, so slot k (0 to 9) is left open; slots run from y 20
 			// down to y -16 in steps of 4.
 			if (a != k * h / 10) { //basically block a hole a place
-				Instantiate (wall, new Vector3 (nextWallX, 20 -( (4) * a), 0), new Quaternion (0, 0, 0, 0));
+				Instantiate (wall, new Vector3 (nextWallX, 20 - 4 * a, 0), new Quaternion (0, 0, 0, 0));
 			}
 	
 		}
@@ -113,7 +113,7 @@ public class mainSpawn : MonoBehaviour
 	{
 		for (int a = 0; a < 10; a++) { //one block for each of the 10 positions
 			if (a != k && a != k1) {//basically block 2 holes a place
-				Instantiate (wall, new Vector3 (nextWallX, 20 - ((4) * a), 0), new Quaternion (0, 0, 0, 0));
+				Instantiate (wall, new Vector3 (nextWallX, 20 - 4 * a, 0), new Quaternion (0, 0, 0, 0));
 			}
 
 		}
@@ -125,7 +125,7 @@ public class mainSpawn : MonoBehaviour
 	{
 		for (int a = 0; a < 10; a++) { //one block for each of the 10 positions
 			if (a != k && a != k1 && a!= k2) {//basically block 3 holes a place
-				Instantiate (wall, new Vector3 (nextWallX, 20 - ((4) * a), 0), new Quaternion (0, 0, 0, 0));
+				Instantiate (wall, new Vector3 (nextWallX, 20 - 4 * a, 0), new Quaternion (0, 0, 0, 0));
 			}
 
 		}       
