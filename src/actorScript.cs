@@ -37,7 +37,7 @@ public class actorScript : MonoBehaviour
 		filePath = Application.persistentDataPath + "/score.txt";
 		if(!File.Exists(filePath))
 		{
-			File.WriteAllText(filePath, (0+string.Empty));
+			File.WriteAllText(filePath, "0");
 		}
 
 		wndtxt = windtxt.GetComponent<Text>();
