@@ -3,12 +3,12 @@ using UnityEngine.UI;
 
 public class btnScript : MonoBehaviour 
 {
-	private Button b;
+	private Button button;
 
 	void Start () 
 	{
-		b = GetComponent<Button>();
-		b.onClick.AddListener(() => {strtAgain();});
+		button = GetComponent<Button>();
+		button.onClick.AddListener(() => {startAgain();});
 	}
 
 	void Update () 
@@ -41,7 +41,7 @@ public class btnScript : MonoBehaviour
 		}
 	}
 
-		void strtAgain()
+		void startAgain()
 		{
 			Application.LoadLevel(0);
 		}
